@@ -270,6 +270,11 @@ public class IntegrationManager : MonoBehaviour {
 			Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
 		}
 
+		if(hasInappPurchases){
+			UM_InAppPurchaseManager.Client.OnBillingConnectFinishedAction += OnConnectFinished;
+			UM_InAppPurchaseManager.Client.Connect();
+		}
+
 		UM_AdManager.OnInterstitialClosed += InterstitialsClosed;
 		UM_AdManager.OnInterstitialLoaded += InterstitialsLoaded;
 
@@ -605,11 +610,21 @@ public class IntegrationManager : MonoBehaviour {
 		
 		if(HZIncentivizedAd.IsAvailable()){
 			HZIncentivizedAd.AdDisplayListener listener = delegate(string adState, string adTag) {
-				if ( adState.Equals("incentivized_result_complete") && ((typeOfReward.Equals("Cash")) || (typeOfReward.Equals("Gold")) || (typeOfReward.Equals("Coin"))) ) {}
+				if ( adState.Equals("incentivized_result_complete") && ((typeOfReward.Equals("Cash")) || (typeOfReward.Equals("Gold")) || (typeOfReward.Equals("Coin"))) ) {
+					string key = typeOfReward.Equals("Cash") ? "total_cash" : typeOfReward.Equals("Gold") ? "total_gold" : "total_coins";
+					int total = PlayerPrefs.GetInt (key, 0) + valueOfReward;
+					PlayerPrefs.SetInt (key, total);
+					if(typeOfReward.Equals("Cash")){
+						GC.cashTxt.text = total.ToString ();
+					}else if(typeOfReward.Equals("Gold")){
+						GC.goldTxt.text = total.ToString ();
+					}
+				}
 				if ( adState.Equals("incentivized_result_incomplete") ) {}
 			};
 
 			HZIncentivizedAd.SetDisplayListener(listener);
+			HZIncentivizedAd.Show();
 		}
 		else{
 			print("Show unity Rewarded Video Instead of heyzap");
@@ -643,6 +658,7 @@ public class IntegrationManager : MonoBehaviour {
 			};
 			
 			HZIncentivizedAd.SetDisplayListener(listener);
+			HZIncentivizedAd.Show();
 		}
 		else{
 			if(NeedPopup){
@@ -1101,11 +1117,7 @@ public void Purchase_Consumable(string InAppID)
 		
 		if(result.isSuccess) {
 			
-			if(NeedPopup){
-				
 				string message = string.Empty;
-				GameObject g = Instantiate(PopUpObj) as GameObject;
-				g.name = "MyPopup";
 				
 				if(result.product.id.Equals("cp_1")){
 					int cash = PlayerPrefs.GetInt ("total_cash", 0);
@@ -1133,6 +1145,7 @@ public void Purchase_Consumable(string InAppID)
 					int cash = PlayerPrefs.GetInt ("total_cash", 0);
 						cash += 5000;
 						PlayerPrefs.SetInt ("total_cash", cash);
+						GC.cashTxt.text = cash.ToString ();
 					message = "Cash pack 4 purchased successfully";
 						
 					}else if(result.product.id.Equals("cp_5")){
@@ -1182,6 +1195,9 @@ public void Purchase_Consumable(string InAppID)
 				}
 				
 				PlayerPrefs.SetString("RemoveAds","true");
+			if(NeedPopup){
+				GameObject g = Instantiate(PopUpObj) as GameObject;
+				g.name = "MyPopup";
 				g.transform.SetParent(CanvasObj.transform,false);
 				g.GetComponent<PopUp>().setPopUp("Purchase success",message,
 				                                 "OK","ok");
@@ -1234,9 +1250,9 @@ public void Purchase_Consumable(string InAppID)
 			g.name = "MyPopup";
 			g.transform.SetParent(CanvasObj.transform,false);
 			string message = "App was laucnhed with notification id: " + notificationid.ToString() + 
-							" has reward?: " + notificationmanager[notificationid].isRewarded.ToString() + 
-							" type of reward: " + notificationmanager[notificationid].TypeOfReward.ToString() +
-							" has value: " + notificationmanager[notificationid].ValueRewards.ToString()			 + " (Local Notifications)";
+							" has reward?: " + notificationmanager[notificationid - 1].isRewarded.ToString() + 
+							" type of reward: " + notificationmanager[notificationid - 1].TypeOfReward.ToString() +
+							" has value: " + notificationmanager[notificationid - 1].ValueRewards.ToString()			 + " (Local Notifications)";
 
 			g.GetComponent<PopUp>().setPopUp("Notification ",message,"OK","ok");
 		}
@@ -1388,6 +1404,14 @@ public void Purchase_Consumable(string InAppID)
 		Chartboost.cacheRewardedVideo(CBLocation.Default);
 
 		Chartboost.didCloseInterstitial += ClosedChartboostInterstitials;
+		Chartboost.didInitialize += didInitialize;
+		Chartboost.didCacheRewardedVideo += didCacheRewardedVideo;
+		Chartboost.shouldDisplayRewardedVideo += shouldDisplayRewardedVideo;
+		Chartboost.didDisplayRewardedVideo += didDisplayRewardedVideo;
+		Chartboost.didCloseRewardedVideo += didCloseRewardedVideo;
+		Chartboost.didDismissRewardedVideo += didDismissRewardedVideo;
+		Chartboost.didClickRewardedVideo += didClickRewardedVideo;
+		Chartboost.didFailToLoadRewardedVideo += didFailToLoadRewardedVideo;
 
 	}
 
