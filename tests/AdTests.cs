@@ -62,6 +62,7 @@ public class AdTests : GameTest
 
 		PlayerPrefs.SetInt("total_gold", 0);
 		Press(() => Manager.ShowHeyzApp_RewardsVideo("Gold", 30));
+		Assert.Equal(30, PlayerPrefs.GetInt("total_gold", 0));
 		Assert.Equal("30", Manager.GC.goldTxt.text);
 	}
 

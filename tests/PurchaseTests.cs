@@ -51,6 +51,7 @@ public class PurchaseTests : GameTest
 		Assert.Equal("5000", Manager.GC.cashTxt.text);
 		Assert.Equal(150, PlayerPrefs.GetInt("total_gold", 0));
 		Assert.Equal("150", Manager.GC.goldTxt.text);
+		Assert.Equal("true", PlayerPrefs.GetString("RemoveAds"));
 		Assert.DoesNotContain("Purchase success", output);
 	}
 
