@@ -1,5 +1,5 @@
 // The start: it plays the engine's part. It builds the scene, runs Start and a frame, then reads typed lines
-// "Type.Member arg …" and makes the call that a button press would make, running a frame after each line.
+// "Type.Member arg …" and makes the call that a button press would make (printing what it returns), running a frame after each line.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -43,7 +43,11 @@ static class Program
 		if (name.Length < 2 || (target == null && type != typeof(PlayerPrefs)))
 			Console.WriteLine("Error: no " + name[0] + " in the scene");
 		else if (method != null)
-			method.Invoke(target, method.GetParameters().Select((parameter, i) => Convert(values[i], parameter.ParameterType)).ToArray());
+		{
+			object result = method.Invoke(target, method.GetParameters().Select((parameter, i) => Convert(values[i], parameter.ParameterType)).ToArray());
+			if (method.ReturnType != typeof(void))
+				Console.WriteLine(words[0] + " = " + result);
+		}
 		else if (field != null && values.Length == 1)
 			field.SetValue(target, Convert(values[0], field.FieldType));
 		else
