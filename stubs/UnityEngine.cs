@@ -189,7 +189,7 @@ namespace UnityEngine
 		static readonly Queue<IEnumerator> endOfFrame = new Queue<IEnumerator>();
 
 		// for results that come later: a load, a connection, a purchase, a video's end
-		public static void NextFrame(Action callback)
+		internal static void NextFrame(Action callback)
 		{
 			nextFrame.Enqueue(callback);
 		}
