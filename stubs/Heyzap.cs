@@ -8,7 +8,7 @@ namespace Heyzap
 	{
 		public const int FLAG_NO_OPTIONS = 0;
 
-		internal static string publisherId;
+		static string publisherId;
 
 		public static void Start(string publisherId, int options)
 		{
