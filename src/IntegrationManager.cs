@@ -403,7 +403,7 @@ public class IntegrationManager : MonoBehaviour {
 	public void StartUnityAds()
 	{
 		string gameId = null;
-		gameId = UnityAds_AndroidID;
+		gameId = Application.platform == RuntimePlatform.IPhonePlayer ? UnityAds_iOSID : UnityAds_AndroidID;
 
 		if (string.IsNullOrEmpty(gameId))
 		{
@@ -502,7 +502,8 @@ public class IntegrationManager : MonoBehaviour {
 		public void ShowUnityAds_RewardedVideo () {
 			
 			if (Advertisement.IsReady (UnityAds_zoneID)) {
-				
+				_value = 100;
+				_reward = "Cash";
 				
 				// Then show, and pass in the handler as a parameter.
 				ShowOptions options = new ShowOptions ();
@@ -528,10 +529,15 @@ public class IntegrationManager : MonoBehaviour {
 			}
 				if (GC != null) {
 
-						int cash = PlayerPrefs.GetInt ("total_cash", 0);
-						cash += 100;
-						PlayerPrefs.SetInt ("total_cash", cash);
-						GC.cashTxt.text = cash.ToString ();
+						string key = _reward == "Gold" ? "total_gold" : _reward == "Coin" ? "total_coins" : "total_cash";
+						int cash = PlayerPrefs.GetInt (key, 0);
+						cash += _value;
+						PlayerPrefs.SetInt (key, cash);
+						if (_reward == "Gold") {
+							GC.goldTxt.text = cash.ToString ();
+						} else if (_reward != "Coin") {
+							GC.cashTxt.text = cash.ToString ();
+						}
 				
 				}
 				break;
@@ -1427,6 +1433,8 @@ public void Purchase_Consumable(string InAppID)
 	}
 	public void ShowChartBoost_RewardedVideo()
 	{
+		_value = 100;
+		_reward = "Cash";
 		Chartboost.showRewardedVideo(CBLocation.Default);
 	}
 
@@ -1497,10 +1505,15 @@ public void Purchase_Consumable(string InAppID)
 	{
 		
 		if (GC != null) {
-			int cash = PlayerPrefs.GetInt ("total_cash", 0);
-			cash += 100;
-			PlayerPrefs.SetInt ("total_cash", cash);
-			GC.cashTxt.text = cash.ToString ();
+			string key = _reward == "Gold" ? "total_gold" : _reward == "Coin" ? "total_coins" : "total_cash";
+			int cash = PlayerPrefs.GetInt (key, 0);
+			cash += _value;
+			PlayerPrefs.SetInt (key, cash);
+			if (_reward == "Gold") {
+				GC.goldTxt.text = cash.ToString ();
+			} else if (_reward != "Coin") {
+				GC.cashTxt.text = cash.ToString ();
+			}
 			
 		}
 

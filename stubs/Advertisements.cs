@@ -26,7 +26,7 @@ namespace UnityEngine.Advertisements
 			get { return true; }
 		}
 
-		public static bool isInitialized { get; private set; }
+		public static bool isInitialized { get; internal set; }
 
 		public static void Initialize(string gameId)
 		{

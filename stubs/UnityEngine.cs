@@ -288,6 +288,14 @@ namespace UnityEngine
 	{
 		public static string productName { get; } = "Game";
 		public static string dataPath { get; } = AppContext.BaseDirectory;
+		// the stand-in device is an Android phone; only a test's own call makes it another
+		public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.Android;
+	}
+
+	public enum RuntimePlatform
+	{
+		Android,
+		IPhonePlayer
 	}
 
 	public static class Screen

@@ -26,16 +26,35 @@ public class AdTests : GameTest
 	}
 
 	[Fact]
-	public void UnityRewardedVideoFinishedAdds100CashAndShowsReward()
+	public void UnityRewardedVideoFinishedGrantsItsRewardAndShowsIt()
 	{
 		Assert.Contains("Unity Ads: video shown (default zone)", Press(() => Manager.ShowUnity_SkipableVideo()));
 		PlayerPrefs.SetInt("total_cash", 0);
+		PlayerPrefs.SetInt("total_gold", 0);
 
-		string output = Press(() => Manager.ShowUnityAds_RewardedVideo("Cash", 50));
+		string output = Press(() => Manager.ShowUnityAds_RewardedVideo("Gold", 50));
 
 		Assert.Contains("Unity Ads: video shown (rewardedVideo)", output);
 		Assert.Contains("Title.text = Get your reward", output);
+		Assert.Equal("50", Manager.GC.goldTxt.text);
+		Press(() => Manager.ShowUnityAds_RewardedVideo());
 		Assert.Equal("100", Manager.GC.cashTxt.text);
+		Assert.Equal(50, PlayerPrefs.GetInt("total_gold", 0));
+	}
+
+	[Fact]
+	public void UnityAdsStartWithTheGameIdOfThePlatform()
+	{
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Advertisement.isInitialized = false;
+		try
+		{
+			Assert.Contains("Initialize Unity Ads using Game ID 1000002", Press(() => Manager.StartUnityAds()));
+		}
+		finally
+		{
+			Application.platform = RuntimePlatform.Android;
+		}
 	}
 
 	[Theory]
@@ -77,19 +96,20 @@ public class AdTests : GameTest
 	}
 
 	[Fact]
-	public void ChartboostRewardedVideoAdds100CashAndLogsItsEvents()
+	public void ChartboostRewardedVideoGrantsItsRewardAndLogsItsEvents()
 	{
 		PlayerPrefs.SetInt("total_cash", 0);
 
 		string output = Press(() => Manager.ShowChartBoost_RewardedVideo("Cash", 10));
 
-		Assert.Equal("100", Manager.GC.cashTxt.text);
+		Assert.Equal("10", Manager.GC.cashTxt.text);
 		foreach (string line in new[] { "shouldDisplayRewardedVideo @Default : True", "didDisplayRewardedVideo: Default", "didCompleteRewardedVideo: reward", "didCloseRewardedVideo: Default", "didCacheRewardedVideo: Default" })
 			Assert.Contains(line, output);
 		Assert.Contains("didFailToLoadRewardedVideo", Press(() => {
 			Manager.ShowChartBoost_RewardedVideo();
 			Manager.ShowChartBoost_RewardedVideo();
 		}));
+		Assert.Equal("110", Manager.GC.cashTxt.text);
 	}
 
 	[Fact]
