@@ -529,15 +529,7 @@ public class IntegrationManager : MonoBehaviour {
 			}
 				if (GC != null) {
 
-						string key = _reward == "Gold" ? "total_gold" : _reward == "Coin" ? "total_coins" : "total_cash";
-						int cash = PlayerPrefs.GetInt (key, 0);
-						cash += _value;
-						PlayerPrefs.SetInt (key, cash);
-						if (_reward == "Gold") {
-							GC.goldTxt.text = cash.ToString ();
-						} else if (_reward != "Coin") {
-							GC.cashTxt.text = cash.ToString ();
-						}
+						GiveReward (_reward, _value);
 				
 				}
 				break;
@@ -561,6 +553,19 @@ public class IntegrationManager : MonoBehaviour {
 
 			}
 			break;
+		}
+	}
+
+	// adds a rewarded video's reward to its total and label; Cash is the reward unless Gold or Coin is asked for
+	void GiveReward (string typeOfReward, int valueOfReward)
+	{
+		string key = typeOfReward == "Gold" ? "total_gold" : typeOfReward == "Coin" ? "total_coins" : "total_cash";
+		int total = PlayerPrefs.GetInt (key, 0) + valueOfReward;
+		PlayerPrefs.SetInt (key, total);
+		if (typeOfReward == "Gold") {
+			GC.goldTxt.text = total.ToString ();
+		} else if (typeOfReward != "Coin") {
+			GC.cashTxt.text = total.ToString ();
 		}
 	}
 
@@ -617,14 +622,7 @@ public class IntegrationManager : MonoBehaviour {
 		if(HZIncentivizedAd.IsAvailable()){
 			HZIncentivizedAd.AdDisplayListener listener = delegate(string adState, string adTag) {
 				if ( adState.Equals("incentivized_result_complete") && ((typeOfReward.Equals("Cash")) || (typeOfReward.Equals("Gold")) || (typeOfReward.Equals("Coin"))) ) {
-					string key = typeOfReward.Equals("Cash") ? "total_cash" : typeOfReward.Equals("Gold") ? "total_gold" : "total_coins";
-					int total = PlayerPrefs.GetInt (key, 0) + valueOfReward;
-					PlayerPrefs.SetInt (key, total);
-					if(typeOfReward.Equals("Cash")){
-						GC.cashTxt.text = total.ToString ();
-					}else if(typeOfReward.Equals("Gold")){
-						GC.goldTxt.text = total.ToString ();
-					}
+					GiveReward (typeOfReward, valueOfReward);
 				}
 				if ( adState.Equals("incentivized_result_incomplete") ) {}
 			};
@@ -1505,15 +1503,7 @@ public void Purchase_Consumable(string InAppID)
 	{
 		
 		if (GC != null) {
-			string key = _reward == "Gold" ? "total_gold" : _reward == "Coin" ? "total_coins" : "total_cash";
-			int cash = PlayerPrefs.GetInt (key, 0);
-			cash += _value;
-			PlayerPrefs.SetInt (key, cash);
-			if (_reward == "Gold") {
-				GC.goldTxt.text = cash.ToString ();
-			} else if (_reward != "Coin") {
-				GC.cashTxt.text = cash.ToString ();
-			}
+			GiveReward (_reward, _value);
 			
 		}
 
