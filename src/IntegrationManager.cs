@@ -402,8 +402,7 @@ public class IntegrationManager : MonoBehaviour {
 
 	public void StartUnityAds()
 	{
-		string gameId = null;
-		gameId = Application.platform == RuntimePlatform.IPhonePlayer ? UnityAds_iOSID : UnityAds_AndroidID;
+		string gameId = Application.platform == RuntimePlatform.IPhonePlayer ? UnityAds_iOSID : UnityAds_AndroidID;
 
 		if (string.IsNullOrEmpty(gameId))
 		{
@@ -1214,11 +1213,7 @@ public void Purchase_Consumable(string InAppID)
 
 	public string getLocalizePrice(string ProductID){
 
-		string locStr = string.Empty;
-
-		locStr = AndroidInAppPurchaseManager.Client.Inventory.GetProductDetails(ProductID).LocalizedPrice;
-
-		return locStr;
+		return AndroidInAppPurchaseManager.Client.Inventory.GetProductDetails(ProductID).LocalizedPrice;
 
 
 
