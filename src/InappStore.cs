@@ -168,7 +168,7 @@ public class InappStore : MonoBehaviour
 
     public void Start ()
     {
-        GC = FindObjectOfType<GameController>().GetComponent<GameController>();
+        GC = FindObjectOfType<GameController>();
         TextAsset file = (TextAsset)Resources.Load("CustomData/Inapp");
         readingData(file.text);
         showPack("CashPacks");
@@ -274,16 +274,16 @@ public class InappStore : MonoBehaviour
                         XmlNode node3 = node2.ChildNodes.Item(k);
                         if (node3.Name == "id")
                         {
-                            cash[j]._id =node3.InnerText.ToString();
+                            cash[j]._id =node3.InnerText;
                         }
                         else if (node3.Name == "price")
                         {
-                            cash[j]._price=node3.InnerText.ToString();
+                            cash[j]._price=node3.InnerText;
                             CashUI[j].UI_price.text = "$" + cash[j]._price;
                         }
                         else if (node3.Name == "value")
                         {
-                            cash[j]._value=node3.InnerText.ToString();
+                            cash[j]._value=node3.InnerText;
                             CashUI[j].UI_value.text = cash[j]._value;
                         }
                     }
@@ -305,16 +305,16 @@ public class InappStore : MonoBehaviour
                         XmlNode node3 = node2.ChildNodes.Item(k);
                         if (node3.Name == "id")
                         {
-                            gold[j]._id = node3.InnerText.ToString();
+                            gold[j]._id = node3.InnerText;
                         }
                         else if (node3.Name == "price")
                         {
-                            gold[j]._price = node3.InnerText.ToString();
+                            gold[j]._price = node3.InnerText;
                             GoldUI[j].UI_price.text = "$" + gold[j]._price;
                         }
                         else if (node3.Name == "value")
                         {
-                            gold[j]._value = node3.InnerText.ToString();
+                            gold[j]._value = node3.InnerText;
                             GoldUI[j].UI_value.text = gold[j]._value;
                         }
                     }
@@ -337,16 +337,16 @@ public class InappStore : MonoBehaviour
                         XmlNode node3 = node2.ChildNodes.Item(k);
                         if (node3.Name == "id")
                         {
-                            offer[j]._id =node3.InnerText.ToString();
+                            offer[j]._id =node3.InnerText;
                         }
                         else if (node3.Name == "price")
                         {
-                            offer[j]._price=node3.InnerText.ToString();
+                            offer[j]._price=node3.InnerText;
                             OfferUI[j].UI_price.text = "$"+offer[j]._price;
                         }
                         else if (node3.Name == "value")
                         {
-                            offer[j]._value=node3.InnerText.ToString();
+                            offer[j]._value=node3.InnerText;
                             OfferUI[j].UI_value.text = offer[j]._value;
                         }
                     }
@@ -369,16 +369,16 @@ public class InappStore : MonoBehaviour
                         XmlNode node3 = node2.ChildNodes.Item(k);
                         if (node3.Name == "id")
                         {
-                            featured[j]._id = node3.InnerText.ToString();
+                            featured[j]._id = node3.InnerText;
                         }
                         else if (node3.Name == "price")
                         {
-                            featured[j]._price=node3.InnerText.ToString();
+                            featured[j]._price=node3.InnerText;
                             FeaturedUI[j].UI_price.text = "$"+featured[j]._price;
                         }
                         else if (node3.Name == "value")
                         {
-                            featured[j]._value=node3.InnerText.ToString();
+                            featured[j]._value=node3.InnerText;
                             FeaturedUI[j].UI_value.text = featured[j]._value;
                         }
                     }
